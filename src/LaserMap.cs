@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class LaserMap : MonoBehaviour {
+	/// <summary>
+	/// Removes one health per trigger entry, with no check that the target is alive.
+	/// </summary>
+	void OnTriggerEnter2D(Collider2D coll)
+    {
+        if (coll.gameObject.tag == "AIBody")
+        {
+             coll.gameObject.GetComponentInParent<EnemyHealth>().Health--;
+        }
+        if (coll.gameObject.tag == "PlayerBody")
+        {
+            PlayerHealth.Health--;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Lasers : MonoBehaviour {
+
+    void OnCollisionExit2D(Collision2D coll)
+    {
+        // Deals 9 damage, but only while both the hit fighter and the player are alive.
+        if (coll.transform.tag == "AIBody" && coll.gameObject.GetComponentInParent<EnemyHealth>().Health > 0 && PlayerHealth.Health > 0) coll.gameObject.GetComponentInParent<EnemyHealth>().Health -= 9;
+    }
+}
