@@ -53,6 +53,7 @@ public class BonusMenu : MonoBehaviour, IRewardedVideoAdListener {
 
 		isTime = false;
 		isTimeEnd = false;
+		CoinWin = 0;
 
 		// Static flags from other modes survive scene loads, so they are cleared here.
 		InvModeUIMenu.isStart = false;

@@ -16,9 +16,8 @@ public class CameraPos : MonoBehaviour {
     }
     public void FixedCammeraFollowSmoth()
     {
-        // This is half the difference of the two positions. For example, t1 at (4,0) and t2 at
-        // (0,0) give (2,0).
-        Vector3 centerPos = (t1.position - t2.position) / 2;
+        // The midpoint of the two fighters. For example, t1 at (4,0) and t2 at (2,0) give (3,0).
+        Vector3 centerPos = (t1.position + t2.position) / 2;
         float disMagnitude = (t1.position - t2.position).magnitude;
         Vector3 destPos = centerPos - cam.transform.forward * disMagnitude * zoomFactor;
         // With followTimeDelta 0.8 the camera covers most of the gap each physics step. Within

@@ -2,7 +2,8 @@ using UnityEngine;
 
 public class LaserMap : MonoBehaviour {
 	/// <summary>
-	/// Removes one health per trigger entry, with no check that the target is alive.
+	/// Removes one health per trigger entry, with no check that the target is alive. The
+	/// invulnerability booster keeps the player's health.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D coll)
     {
@@ -10,7 +11,7 @@ public class LaserMap : MonoBehaviour {
         {
              coll.gameObject.GetComponentInParent<EnemyHealth>().Health--;
         }
-        if (coll.gameObject.tag == "PlayerBody")
+        if (coll.gameObject.tag == "PlayerBody" && !BoostersLVL.InvulnerabilityActive)
         {
             PlayerHealth.Health--;
         }

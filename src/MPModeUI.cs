@@ -71,6 +71,12 @@ public class MPModeUI : MonoBehaviour
             Win = false;
         }
         
+        if (isTime)
+        {
+            timer += 1.0f * Time.deltaTime;
+            TimeText.text = ((int)timer).ToString();
+        }
+
         if(nameB)
         {
             // The player's seat depends on Spawner.PlayerCount: 0 puts the player's name in the
