@@ -27,8 +27,6 @@ namespace UnityEngine
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
         public override int GetHashCode() { return base.GetHashCode(); }
 
-        public static T Instantiate<T>(T original) where T : Object { return Host.Clone(original); }
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             T copy = Host.Clone(original);
@@ -146,7 +144,7 @@ namespace UnityEngine
         internal IEnumerator routine;
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -167,10 +165,7 @@ namespace UnityEngine
             }
         }
 
-        public void SetParent(Transform p) { parent = p; }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
 
         public Vector3 position
         {
@@ -184,7 +179,5 @@ namespace UnityEngine
 
         /// <summary>Finds a direct child by name, active or not.</summary>
         public Transform Find(string n) { return children.FirstOrDefault(c => !c.destroyed && c.name == n); }
-
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 }

@@ -47,7 +47,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider;
-        public Vector2 point;
     }
 
     public static class Physics2D
@@ -69,7 +68,6 @@ namespace UnityEngine
                 if (t < 0 || t > 1 || t >= best) continue;
                 best = t;
                 hit.collider = c;
-                hit.point = start + d * t;
             }
             return hit;
         }

@@ -26,7 +26,6 @@ namespace UnityEngine
         /// <summary>Empty until done, and empty when the download failed.</summary>
         public byte[] bytes { get { return download.IsCompletedSuccessfully ? download.Result : new byte[0]; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
-        public string error { get { return download.IsFaulted ? download.Exception.InnerException.Message : null; } }
         public Texture2D texture { get { return new Texture2D(bytes); } }
     }
 
