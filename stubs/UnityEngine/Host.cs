@@ -2,7 +2,6 @@
 // (the example or a test) gives the build list of scenes and a callback that builds a scene's objects,
 // then runs frames with Host.Frame.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -30,7 +29,6 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject g in roots.ToList()) DestroyNow(g);
-            roots.Clear();
             destroyQueue.Clear();
             coroutines.Clear();
             Errors.Clear();
@@ -146,6 +144,12 @@ namespace UnityEngine
                 if (!g.prefab && !g.destroyed) Collect(g.transform, list);
             }
             return list;
+        }
+
+        /// <summary>The components of type T on the scene's active objects, in hierarchy order.</summary>
+        internal static IEnumerable<T> Active<T>()
+        {
+            return SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>();
         }
 
         static void Collect(Transform t, List<GameObject> list)

@@ -57,9 +57,8 @@ namespace UnityEngine
             var hit = new RaycastHit2D();
             float best = float.MaxValue;
             Vector2 d = end - start;
-            foreach (Collider2D c in Host.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider2D>())
+            foreach (Collider2D c in Host.Active<Collider2D>().Where(c => c.enabled))
             {
-                if (!c.enabled) continue;
                 Vector2 f = start - (Vector2)c.transform.position;
                 float a = d.x * d.x + d.y * d.y, b = 2 * (f.x * d.x + f.y * d.y), k = f.x * f.x + f.y * f.y - c.radius * c.radius;
                 float disc = b * b - 4 * a * k;

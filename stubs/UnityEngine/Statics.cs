@@ -100,7 +100,7 @@ namespace UnityEngine
         /// <summary>The first active camera tagged MainCamera.</summary>
         public static Camera main
         {
-            get { return Host.SceneObjects().Where(g => g.activeInHierarchy && g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); }
+            get { return Host.Active<Camera>().FirstOrDefault(c => c.enabled && c.tag == "MainCamera"); }
         }
     }
 }
