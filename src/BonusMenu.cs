@@ -60,6 +60,7 @@ public class BonusMenu : MonoBehaviour, IRewardedVideoAdListener {
 		InvUIMenu.isStart = false;
 		MPModeUI.isStart = false;
 		UIPlayMode.isStart = false;
+		isStart = false;
 
 		CountDounBonus.Fight = false;
 		CountDown.Fight = false;

@@ -2,11 +2,13 @@ using UnityEngine;
 
 /// <summary>
 /// Sits on the main camera and watches both fighters' health. In a level it raises the win or loss
-/// in UIPlayMode; in the endless mode it counts each kill and brings the next enemy.
+/// in UIPlayMode; in the endless mode it counts each kill and brings the next enemy. It raises the
+/// loss once per scene, so the slowed timeScale doesn't undo a button that sets it back to 1.
 /// </summary>
 public class WinLose : MonoBehaviour {
 
     public GameObject Enemy;
+    bool isLose;
 
     public void GetEnemy()
     {
@@ -28,8 +30,9 @@ public class WinLose : MonoBehaviour {
                 UIPlayMode.isWin = true;
                 UIPlayMode.WinLose();
             }
-            if (PlayerHealth.Health <= 0)
+            if (PlayerHealth.Health <= 0 && !isLose)
             {
+                isLose = true;
                 UIPlayMode.WinLose();
             }
         }
@@ -44,8 +47,9 @@ public class WinLose : MonoBehaviour {
                 Enemy = null;
                 FindObjectOfType<SpawnerAIInvMode>().StartInstAI();
             }
-            if (PlayerHealth.Health <= 0)
+            if (PlayerHealth.Health <= 0 && !isLose)
             {
+                isLose = true;
                 InvModeUIMenu.WinLose();
             }
         }

@@ -109,6 +109,14 @@ public class FightTests : GameTest
         Assert.Equal(5, Application.loadedLevel);
         Assert.True(ui.StartPanel.activeSelf);
         Assert.Equal(1, Time.timeScale);
+        StartFight(ui);
+        PlayerHealth.Health = 0;
+        Run();
+        Host.BuildScene = null;
+        ui.BackToMenuLose();
+        Run(2);
+        Assert.Equal(4, Application.loadedLevel);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -339,12 +347,8 @@ public class FightTests : GameTest
         Assert.Equal(new Vector3(10f / 1080 * 1920 / 2, 5, 1), background.transform.localScale);
     }
 
-    [Fact]
-    public void EndlessModeCountsKillsBringsNewEnemiesAndKeepsTheBestScore()
+    static InvModeUIMenu Endless()
     {
-        PlayerPrefs.SetInt("Skin", 3);
-        PlayerPrefs.SetInt("knife", 1);
-        PlayerPrefs.SetInt("shield", 1);
         MainCamera();
         InvModeUIMenu ui = Scene.Make<InvModeUIMenu>();
         ui.Boosters = Objects(6);
@@ -354,6 +358,16 @@ public class FightTests : GameTest
         spawner.Skins = Enumerable.Range(0, 14).Select(i => Host.Prefab(Enemy("Skin" + i)).transform).ToArray();
         foreach (Transform skin in spawner.Skins) skin.tag = skin.name;
         Player();
+        return ui;
+    }
+
+    [Fact]
+    public void EndlessModeCountsKillsBringsNewEnemiesAndKeepsTheBestScore()
+    {
+        PlayerPrefs.SetInt("Skin", 3);
+        PlayerPrefs.SetInt("knife", 1);
+        PlayerPrefs.SetInt("shield", 1);
+        InvModeUIMenu ui = Endless();
         Run();
         Assert.Equal(new[] { 1 }, Enumerable.Range(0, 11).Where(i => ui.Weapons[i].activeSelf));
         Assert.Equal(new[] { 0 }, Enumerable.Range(0, 6).Where(i => ui.Boosters[i].activeSelf));
@@ -376,9 +390,19 @@ public class FightTests : GameTest
         Assert.True(ui.PanelLose.activeSelf);
         Assert.Equal("(Score:3)", ui.CountAIText22.text);
         Assert.Equal(3, PlayerPrefs.GetInt("InvScore"));
+        Host.BuildScene = name => ui = Endless();
         ui.Restart();
-        Run();
+        Run(2);
         Assert.Equal("InvMode", Application.loadedLevelName);
+        ui.CloseToStart1();
+        Seconds(4.2f);
+        PlayerHealth.Health = 0;
+        Run();
+        Host.BuildScene = null;
+        ui.BackToMenu();
+        Run(2);
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -417,7 +441,7 @@ public class FightTests : GameTest
         ui.Pause();
         Assert.Equal(0, Time.timeScale);
         ui.Restart();
-        Run();
+        Run(2);
         Assert.Equal("2P", Application.loadedLevelName);
     }
 
@@ -458,11 +482,8 @@ public class FightTests : GameTest
         Assert.Equal(1, Application.loadedLevel);
     }
 
-    [Fact]
-    public void BonusRoundPaysThreeCoinsAHitStartingFromNone()
+    static BonusMenu Bonus()
     {
-        BonusMenu.CoinWin = 9;
-        Appodeal.initialize("", Appodeal.REWARDED_VIDEO);
         MainCamera();
         BonusMenu bonus = Scene.Make<BonusMenu>();
         bonus.timer = 10;
@@ -470,6 +491,15 @@ public class FightTests : GameTest
         bonus.myLevel = 5;
         bonus.nextLVL = "Level2";
         Scene.Make<CountDounBonus>().Joy = Joysticks();
+        return bonus;
+    }
+
+    [Fact]
+    public void BonusRoundPaysThreeCoinsAHitStartingFromNone()
+    {
+        BonusMenu.CoinWin = 9;
+        Appodeal.initialize("", Appodeal.REWARDED_VIDEO);
+        BonusMenu bonus = Bonus();
         GameObject dummy = Go("Dummy");
         dummy.AddComponent<Rigidbody2D>();
         DamagedBonus damaged = dummy.AddComponent<DamagedBonus>();
@@ -498,6 +528,11 @@ public class FightTests : GameTest
         Run();
         Assert.Equal(6, Money);
         Assert.Equal("Level2", Application.loadedLevelName);
+        Host.BuildScene = name => bonus = Bonus();
+        Host.Open("Bonus");
+        Seconds(4.2f);
+        Assert.True(bonus.StartPanel.activeSelf);
+        Assert.False(CountDounBonus.Fight);
     }
 
     [Fact]
