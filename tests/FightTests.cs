@@ -38,6 +38,19 @@ public class FightTests : GameTest
         weapon.gameObject.SendMessage(message, new Collision2D(target, new Vector2(0.5f, 0)));
     }
 
+    /// <summary>Loses the fight, presses the lose panel's Back and checks that the menu it opens
+    /// runs at full speed.</summary>
+    static void LoseAndGoBack(Action back, int menu)
+    {
+        PlayerHealth.Health = 0;
+        Run();
+        Host.BuildScene = null;
+        back();
+        Run(2);
+        Assert.Equal(menu, Application.loadedLevel);
+        Assert.Equal(1, Time.timeScale);
+    }
+
     [Fact]
     public void LevelIsPlayedFromItsStartPanelToAPaidWin()
     {
@@ -110,13 +123,7 @@ public class FightTests : GameTest
         Assert.True(ui.StartPanel.activeSelf);
         Assert.Equal(1, Time.timeScale);
         StartFight(ui);
-        PlayerHealth.Health = 0;
-        Run();
-        Host.BuildScene = null;
-        ui.BackToMenuLose();
-        Run(2);
-        Assert.Equal(4, Application.loadedLevel);
-        Assert.Equal(1, Time.timeScale);
+        LoseAndGoBack(ui.BackToMenuLose, 4);
     }
 
     [Fact]
@@ -396,13 +403,7 @@ public class FightTests : GameTest
         Assert.Equal("InvMode", Application.loadedLevelName);
         ui.CloseToStart1();
         Seconds(4.2f);
-        PlayerHealth.Health = 0;
-        Run();
-        Host.BuildScene = null;
-        ui.BackToMenu();
-        Run(2);
-        Assert.Equal(2, Application.loadedLevel);
-        Assert.Equal(1, Time.timeScale);
+        LoseAndGoBack(ui.BackToMenu, 2);
     }
 
     [Fact]
