@@ -16,15 +16,15 @@ public class AI : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		player = GameObject.FindGameObjectWithTag ("Player").transform;
+		player = GameObject.FindGameObjectWithTag ("Player")?.transform;
 	}
 	
 	// Update is called once per frame
 	void Update () { 
 		
 		if (player == null) {
-			// Throws if no Player-tagged object exists yet.
-			player = GameObject.FindGameObjectWithTag ("Player").transform;
+			// Stays null while no Player-tagged object exists.
+			player = GameObject.FindGameObjectWithTag ("Player")?.transform;
 		}
 
 		if (GetComponent<EnemyHealth> ().Health > 0 && PlayerHealth.Health > 0 && player != null) {

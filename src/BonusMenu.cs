@@ -143,7 +143,7 @@ public class BonusMenu : MonoBehaviour, IRewardedVideoAdListener {
 	}
 	public void X2MoneyWin(){
 		
-		// The extra coins are added in onRewardedVideoShown, not here.
+		// The extra coins are added in onRewardedVideoFinished, not here.
 		Appodeal.show (Appodeal.REWARDED_VIDEO);
 				
 
@@ -153,8 +153,8 @@ public class BonusMenu : MonoBehaviour, IRewardedVideoAdListener {
 
 	public void NextWin(){
 		Appodeal.show (Appodeal.INTERSTITIAL);
-		// Adds CoinWin to Money; with the ad shown, it has already been added once, so coins
-		// double.
+		// Adds CoinWin to Money; with the ad watched to the end, it has already been added once, so
+		// coins double.
 		PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money") + CoinWin);
 		Time.timeScale = 1;
 		SceneManager.LoadScene (nextLVL);
@@ -203,8 +203,6 @@ public class BonusMenu : MonoBehaviour, IRewardedVideoAdListener {
 		// Raised when the ad is shown.
 		public void onRewardedVideoShown()
 		{
-			// Pays when the ad is shown, not when it is finished.
-			PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money") + CoinWin);
 		}
 
 		// Raised when the ad is closed.
@@ -216,6 +214,8 @@ public class BonusMenu : MonoBehaviour, IRewardedVideoAdListener {
 		public void onRewardedVideoFinished(int amount, string name)
 		{
 			Debug.Log("Rewarded Video Reward: " + amount + " " + name);;
+			// Pays only once the ad is finished.
+			PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money") + CoinWin);
 		}
 	
 

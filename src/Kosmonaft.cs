@@ -15,7 +15,7 @@ public class Kosmonaft : MonoBehaviour {
         {
             float step = speed * Time.deltaTime;
             transform.localPosition = Vector3.MoveTowards(transform.localPosition, RandomV3, step);
-            Vector2 direction = RandomV3 - transform.position;
+            Vector2 direction = RandomV3 - transform.localPosition;
             // 57.29578 converts radians to degrees.
             float angle = Mathf.Atan2(direction.y, direction.x) * 57.29578f;
             transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);

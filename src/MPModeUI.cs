@@ -117,6 +117,7 @@ public class MPModeUI : MonoBehaviour
 
     public void Disconnect()
     {
+        Time.timeScale = 1f;
         AppodealAds.Unity.Api.Appodeal.show(1);
         SceneManager.LoadScene(1);
     }
@@ -124,6 +125,7 @@ public class MPModeUI : MonoBehaviour
     public void PauseBTN()
     {
         PanelPause.SetActive(true);
+        Time.timeScale = 0f;
     }
 
     /// <summary>

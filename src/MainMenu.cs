@@ -413,15 +413,15 @@ public class MainMenu : MonoBehaviour, IRewardedVideoAdListener
         Debug.Log("Rewarded Video failed");
     }
 
-    /// <summary>
-    /// Grants 1000 money when the video is shown, not when it finishes.
-    /// </summary>
     public void onRewardedVideoShown() {
-        PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money")+1000);
         ShowAds.SetActive(false);
     }
     public void onRewardedVideoClosed() { }
+    /// <summary>
+    /// Grants 1000 money once the video finishes.
+    /// </summary>
     public void onRewardedVideoFinished(int amount, string name) {
         Debug.Log("Rewarded Video Reward: " + amount + " " + name);
+        PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money")+1000);
     }
 }

@@ -150,7 +150,7 @@ public class P1 : MonoBehaviour {
                         }
                         else
                         {
-                            Vector3 S = (Opplayer.position + _head.transform.position);
+                            Vector3 S = (Opplayer.position - _head.transform.position);
 
                             var distance = S.magnitude;
                             var direction = S / distance;

@@ -127,9 +127,8 @@ public class P2 : MonoBehaviour {
 								isKick = true;
 							}
 						} else {
-							// Sum, not difference, of the two positions; the branches below snap
-							// it to a diagonal.
-							Vector3 dir = Opplayer.position + _head.transform.position;
+							// The offset to the opponent; the branches below snap it to a diagonal.
+							Vector3 dir = Opplayer.position - _head.transform.position;
 							var dist = dir.magnitude;
 							Vector3 dirNormal = dir / dist;
 							dirNormal.Normalize ();

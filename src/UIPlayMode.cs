@@ -209,6 +209,7 @@ public class UIPlayMode : MonoBehaviour,IRewardedVideoAdListener
                 // The key is the set number followed by the level number, e.g. set 2, level 5
                 // gives "25". It holds the star count, and the bare level key marks the level as
                 // done.
+                int best = PlayerPrefs.GetInt(mySetS.ToString()+myLevelS.ToString());
                 PlayerPrefs.SetInt(mySetS.ToString()+myLevelS.ToString(),1);
                 PlayerPrefs.SetInt(myLevelS.ToString(),1);
                 // The later writes overwrite the earlier ones, so keep this order. One star by
@@ -229,6 +230,11 @@ public class UIPlayMode : MonoBehaviour,IRewardedVideoAdListener
                 if (isBooster == false && PlayerHealth.Health >25)
                 {
                   PlayerPrefs.SetInt(mySetS.ToString()+myLevelS.ToString(),3);
+                }
+                // A replay keeps the most stars won before.
+                if (best > PlayerPrefs.GetInt(mySetS.ToString()+myLevelS.ToString()))
+                {
+                  PlayerPrefs.SetInt(mySetS.ToString()+myLevelS.ToString(),best);
                 }
 
             }
@@ -287,7 +293,7 @@ public class UIPlayMode : MonoBehaviour,IRewardedVideoAdListener
     }
 
     /// <summary>
-    /// The doubling comes from two payments. onRewardedVideoShown adds SetMoneyWin, and leaving the
+    /// The doubling comes from two payments. onRewardedVideoFinished adds SetMoneyWin, and leaving the
     /// level adds it again, e.g. 100 + 100 = 200.
     /// </summary>
     public void X2MoneyWin()
@@ -533,8 +539,6 @@ public class UIPlayMode : MonoBehaviour,IRewardedVideoAdListener
         }
     public void onRewardedVideoShown()
         {
-			        // Pays as soon as the ad is shown, not when it is finished.
-			        PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + SetMoneyWin);
 
 		}
     public void onRewardedVideoClosed() {
@@ -542,5 +546,7 @@ public class UIPlayMode : MonoBehaviour,IRewardedVideoAdListener
     }
     public void onRewardedVideoFinished (int amount, string name) {
             Debug.Log("Rewarded Video Reward: " + amount + " " + name);
+			        // Pays only once the ad is finished.
+			        PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + SetMoneyWin);
     }
 }

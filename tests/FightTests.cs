@@ -87,9 +87,10 @@ public class FightTests : GameTest
     }
 
     [Fact]
-    public void WinWithABoosterAndLowHealthGetsOneStarAndTheVideoDoublesTheReward()
+    public void WinWithABoosterAndLowHealthShowsOneStarKeepsTheBestAndTheVideoDoublesTheReward()
     {
         Appodeal.initialize("", Appodeal.REWARDED_VIDEO);
+        PlayerPrefs.SetInt("11", 2);
         UIPlayMode ui = Level();
         StartFight(ui);
         Assert.True(ui.X2BTN.activeSelf);
@@ -97,7 +98,7 @@ public class FightTests : GameTest
         PlayerHealth.Health = 20;
         GameObject.Find("Enemy").GetComponent<EnemyHealth>().Health = 0;
         Run();
-        Assert.Equal(1, PlayerPrefs.GetInt("11"));
+        Assert.Equal(2, PlayerPrefs.GetInt("11"));
         Assert.False(ui.ok2.activeSelf || ui.ok3.activeSelf);
         ui.X2MoneyWin();
         Assert.Equal(100, Money);
@@ -466,21 +467,28 @@ public class FightTests : GameTest
         Assert.Equal(0, rivalHead.totalForce.x);
         Seconds(1.5f);
         Assert.Equal("1", ui.TimeText.text);
+        ui.PauseBTN();
+        Seconds(1);
+        Assert.Equal("1", ui.TimeText.text);
+        ui.Continue();
         Assert.True(first ? rivalHead.totalForce.x < 0 : rivalHead.totalForce.x > 0);
-        // With the player 2 up, chasing pushes up; steering round "Ships" ahead turns away, down.
-        GameObject.Find(first ? "P1Head" : "P2Head").transform.position += new Vector3(0, 2, 0);
+        // With the player to the left and below, steering round "Ships" ahead pushes up and left.
+        GameObject.Find(first ? "P1Head" : "P2Head").transform.position = new Vector3(0, -2, 0);
+        rivalHead.position = new Vector2(6, 0);
         Go("Ships").transform.position = rivalHead.position + new Vector2(0, 3);
         GameObject.Find("Ships").AddComponent<Collider2D>();
         Run();
-        Assert.True(rivalHead.totalForce.y < 0);
+        Assert.True(rivalHead.totalForce.y > 0);
         if (first) P2.Health = 0; else P1.Health = 0;
         Run();
         Assert.True(ui.PanelWin.activeSelf && ui.WinM.gameObject.activeSelf);
         Assert.Equal("Me", ui.Winer.text);
         Assert.Equal(1000, Money);
+        ui.PauseBTN();
         Application.internetReachability = NetworkReachability.NotReachable;
         Run();
         Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(1, Time.timeScale);
     }
 
     static BonusMenu Bonus()
