@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
+using AppodealAds.Unity.Api;
 
 /// <summary>
 /// Endless-mode scene controller: shows owned boosters and weapons from saved counts, tracks kills
@@ -202,7 +203,7 @@ public class InvModeUIMenu : MonoBehaviour
     public void BackToMenu()
     {
         Time.timeScale = 1f;
-        AppodealAds.Unity.Api.Appodeal.show(1);
+        Appodeal.show(Appodeal.INTERSTITIAL);
         SceneManager.LoadScene(2);
     }
 
@@ -226,7 +227,7 @@ public class InvModeUIMenu : MonoBehaviour
     {
         PanelLose.SetActive(false);
         Time.timeScale = 1f;
-        AppodealAds.Unity.Api.Appodeal.show(1);
+        Appodeal.show(Appodeal.INTERSTITIAL);
         Application.LoadLevel("InvMode");
     }
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using AppodealAds.Unity.Api;
 
 /// <summary>
 /// Multiplayer match UI against a named opponent taken from Names.
@@ -118,7 +119,7 @@ public class MPModeUI : MonoBehaviour
     public void Disconnect()
     {
         Time.timeScale = 1f;
-        AppodealAds.Unity.Api.Appodeal.show(1);
+        Appodeal.show(Appodeal.INTERSTITIAL);
         SceneManager.LoadScene(1);
     }
 

@@ -316,7 +316,7 @@ public class UIPlayMode : MonoBehaviour,IRewardedVideoAdListener
 
       public void BackToMenuWin()
        {
-             Appodeal.show(1);
+             Appodeal.show(Appodeal.INTERSTITIAL);
         // The base win reward is paid only when the player leaves through this button or NextWin.
         PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + SetMoneyWinS);
         Time.timeScale = 1;
@@ -324,7 +324,7 @@ public class UIPlayMode : MonoBehaviour,IRewardedVideoAdListener
        }
     public void NextWin()
      {
-            Appodeal.show(1);
+            Appodeal.show(Appodeal.INTERSTITIAL);
         PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + SetMoneyWinS);
         Time.timeScale = 1;
         SceneManager.LoadScene(nextLVL);
@@ -332,13 +332,13 @@ public class UIPlayMode : MonoBehaviour,IRewardedVideoAdListener
  
   public void BackToMenuLose()
       {
-             Appodeal.show(1);
+             Appodeal.show(Appodeal.INTERSTITIAL);
         Time.timeScale = 1;
         SceneManager.LoadScene(4);
       }
       public void RestartLose()
       {
-             Appodeal.show(1);
+             Appodeal.show(Appodeal.INTERSTITIAL);
         PanelLose.SetActive(false);
         Time.timeScale = 1;
         // Reloads by build index myLvl, while Next and NextWin load by the name in nextLVL.
@@ -358,7 +358,7 @@ public class UIPlayMode : MonoBehaviour,IRewardedVideoAdListener
       }
       public void Restart()
       {
-             Appodeal.show(1);
+             Appodeal.show(Appodeal.INTERSTITIAL);
         PausePanel.SetActive(false);
         Time.timeScale = 1;
         Application.LoadLevel(myLvl);
