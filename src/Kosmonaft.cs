@@ -16,8 +16,7 @@ public class Kosmonaft : MonoBehaviour {
             float step = speed * Time.deltaTime;
             transform.localPosition = Vector3.MoveTowards(transform.localPosition, RandomV3, step);
             Vector2 direction = RandomV3 - transform.localPosition;
-            // 57.29578 converts radians to degrees.
-            float angle = Mathf.Atan2(direction.y, direction.x) * 57.29578f;
+            float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
             transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
         }
         // Exact equality works because MoveTowards lands exactly on the target. The next target
