@@ -37,7 +37,7 @@ public class AI : MonoBehaviour {
 				dirNormal.Normalize ();
 
 				if (!isKick) {
-					_head.GetComponent<Rigidbody2D> ().AddForce (dirNormal * speed * 1);
+					_head.GetComponent<Rigidbody2D> ().AddForce (dirNormal * speed);
 				
 				} else {
 					i += 1 * Time.deltaTime;

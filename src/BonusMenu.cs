@@ -213,7 +213,7 @@ public class BonusMenu : MonoBehaviour, IRewardedVideoAdListener {
 		// Raised when the user completed the video and should be rewarded.
 		public void onRewardedVideoFinished(int amount, string name)
 		{
-			Debug.Log("Rewarded Video Reward: " + amount + " " + name);;
+			Debug.Log("Rewarded Video Reward: " + amount + " " + name);
 			// Pays only once the ad is finished.
 			PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money") + CoinWin);
 		}

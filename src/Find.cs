@@ -17,7 +17,7 @@ public class Find: MonoBehaviour
 		{
 		isinst = IsAppInstalled(bundleIds);
 		
-			if(isinst == true)
+			if(isinst)
 			{
 			PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money")+10000);
 			PlayerPrefs.SetString("InstallApp", bundleIds);
@@ -59,7 +59,7 @@ public class Find: MonoBehaviour
 	        Debug.Log("exception" + e.Message); 
 	    } 
 
-		if( (launchIntent == null) == true)
+		if(launchIntent == null)
 		{
 		return false;
 		}

@@ -18,7 +18,7 @@ public class P2Health : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		i = (float)P2.Health / 100f;
+		i = P2.Health / 100f;
 		img.fillAmount = i;
 	}
 }

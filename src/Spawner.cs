@@ -23,15 +23,15 @@ public class Spawner : MonoBehaviour {
 		PlayerPrefs.SetInt ("OPCount", OPCount);
 
 		if (Application.loadedLevelName != "Multiplayer") {
-			p1 = (Transform)Instantiate (Skins [PlayerPrefs.GetInt ("P1")], P1S.position, Quaternion.identity);
-			p2 = (Transform)Instantiate (Skins [PlayerPrefs.GetInt ("P2")], P2S.position, Quaternion.identity);
+			p1 = Instantiate (Skins [PlayerPrefs.GetInt ("P1")], P1S.position, Quaternion.identity);
+			p2 = Instantiate (Skins [PlayerPrefs.GetInt ("P2")], P2S.position, Quaternion.identity);
 		} else {
 			if (PlayerCount == 0) {
-				p1 = (Transform)Instantiate (Skins [PlayerPrefs.GetInt ("Skin")], P1S.position, Quaternion.identity);
-				p2 = (Transform)Instantiate (Skins [OPCount], P2S.position, Quaternion.identity);
+				p1 = Instantiate (Skins [PlayerPrefs.GetInt ("Skin")], P1S.position, Quaternion.identity);
+				p2 = Instantiate (Skins [OPCount], P2S.position, Quaternion.identity);
 			} else {
-				p2 = (Transform)Instantiate (Skins [PlayerPrefs.GetInt ("Skin")], P2S.position, Quaternion.identity);
-				p1 = (Transform)Instantiate (Skins [OPCount], P1S.position, Quaternion.identity);
+				p2 = Instantiate (Skins [PlayerPrefs.GetInt ("Skin")], P2S.position, Quaternion.identity);
+				p1 = Instantiate (Skins [OPCount], P1S.position, Quaternion.identity);
 			}
 		}
 		p1.name = "P1";

@@ -19,7 +19,7 @@ public class SpawnerAIInvMode : MonoBehaviour
 
         if (rnd != PlayerPrefs.GetInt("Skin"))
         {
-            Transform InstEnemy = Instantiate(Skins[rnd], transform.position, Quaternion.identity) as Transform;
+            Transform InstEnemy = Instantiate(Skins[rnd], transform.position, Quaternion.identity);
             InstEnemy.name = "Enemy";
         }
         else
