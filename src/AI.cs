@@ -12,7 +12,7 @@ public class AI : MonoBehaviour {
 	public float speed;
 
 	public bool isKick;
-	float i;
+	float kickTimer;
 
 	// Use this for initialization
 	void Start () {
@@ -40,11 +40,11 @@ public class AI : MonoBehaviour {
 					_head.GetComponent<Rigidbody2D> ().AddForce (dirNormal * speed);
 				
 				} else {
-					i += 1 * Time.deltaTime;
+					kickTimer += 1 * Time.deltaTime;
 					// The pause after a kick lasts about two seconds, then chasing resumes.
-					if (i > 2) {
+					if (kickTimer > 2) {
 						isKick = false;
-						i = 0;
+						kickTimer = 0;
 					}
 				}
 

@@ -9,10 +9,10 @@ public class P1 : MonoBehaviour {
     public Transform _head;
     public Transform Opplayer;
     public Transform[] Parts2;
-    private Transform s;
+    private Transform shield;
     public float Speed;
     public bool isKick;
-    private float i;
+    private float kickTimer;
     public bool isDead;
     
     // Use this for initialization
@@ -34,8 +34,8 @@ public class P1 : MonoBehaviour {
         Parts2[7] = transform.Find("Leg_d_r");
         Parts2[8] = transform.Find("Leg_u_r");
         Parts2[9] = transform.Find("body_down");
-        s = Parts2[9].Find("Shield");
-        s.gameObject.SetActive(false);
+        shield = Parts2[9].Find("Shield");
+        shield.gameObject.SetActive(false);
         Opplayer = transform.Find("P2Head");
         // Outside "Multiplayer", the "P1" preference picks green. Inside it, PlayerCount 0 uses
         // "Skin" for green, and otherwise "OPCount" selects red.
@@ -122,10 +122,10 @@ public class P1 : MonoBehaviour {
                         Debug.DrawLine(_head.transform.position + _head.transform.up * 1.2f, _head.transform.position + _head.transform.up * 10f);
                         if (hit.collider == null || hit.collider.name != "Ships")
                         {
-                            Vector3 S = (Opplayer.position - _head.transform.position);
+                            Vector3 offset = (Opplayer.position - _head.transform.position);
 
-                            var distance = S.magnitude;
-                            var direction = S / distance;
+                            var distance = offset.magnitude;
+                            var direction = offset / distance;
                             direction.Normalize();
                             // Chases with force 20 unless kicking. A kick starts within 2 units
                             // and ends after 1 second, which pauses the chase.
@@ -135,11 +135,11 @@ public class P1 : MonoBehaviour {
                             }
                             else
                             {
-                                i += 1.0f * Time.deltaTime;
-                                if (i > 1.0f)
+                                kickTimer += 1.0f * Time.deltaTime;
+                                if (kickTimer > 1.0f)
                                 {
                                     isKick = false;
-                                    i = 0.0f;
+                                    kickTimer = 0.0f;
                                 }
                             }
 
@@ -150,10 +150,10 @@ public class P1 : MonoBehaviour {
                         }
                         else
                         {
-                            Vector3 S = (Opplayer.position - _head.transform.position);
+                            Vector3 offset = (Opplayer.position - _head.transform.position);
 
-                            var distance = S.magnitude;
-                            var direction = S / distance;
+                            var distance = offset.magnitude;
+                            var direction = offset / distance;
                             direction.Normalize();
                             // Each sector of the unit vector maps to a fixed diagonal. For
                             // example, (0.6, 0.8) becomes (-1,-1), normalised to about

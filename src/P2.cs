@@ -15,8 +15,8 @@ public class P2 : MonoBehaviour {
 	public float Speed;
 	public bool isKick;
 	public bool isDead;
-	Transform s;
-	float i;
+	Transform shield;
+	float kickTimer;
 
 	void Start () {
 		isDead = false;
@@ -38,8 +38,8 @@ public class P2 : MonoBehaviour {
 		Parts2 [7] = transform.Find ("Leg_d_r").transform;
 		Parts2 [8] = transform.Find ("Leg_u_r").transform;
 		Parts2 [9] = transform.Find ("body_down").transform;
-		s = Parts2[9].Find ("Shield").transform;
-		s.gameObject.SetActive (false);
+		shield = Parts2[9].Find ("Shield").transform;
+		shield.gameObject.SetActive (false);
 
 		// Looked up under this fighter only; if absent it stays null and Update finds P1Head by
 		// name later.
@@ -99,11 +99,11 @@ public class P2 : MonoBehaviour {
 							Opplayer = GameObject.Find ("P1Head").transform;
 						}
 
-						RaycastHit2D h = Physics2D.Linecast (_head.transform.position + _head.transform.up * 1.2f, _head.transform.position + _head.transform.up * 10f);
+						RaycastHit2D hit = Physics2D.Linecast (_head.transform.position + _head.transform.up * 1.2f, _head.transform.position + _head.transform.up * 10f);
 						Debug.DrawLine (_head.transform.position + _head.transform.up * 1.2f, _head.transform.position + _head.transform.up * 10f);
 						// A clear line ahead, or one that hits something other than "Ships", means
 						// chase; otherwise steer away.
-						if (h.collider == null || h.collider.name != "Ships") {
+						if (hit.collider == null || hit.collider.name != "Ships") {
 							Vector3 dir = Opplayer.position - _head.transform.position;
 							var dist = dir.magnitude;
 							Vector3 dirNormal = dir / dist;
@@ -114,10 +114,10 @@ public class P2 : MonoBehaviour {
 								// after about one second.
 								_head.GetComponent<Rigidbody2D> ().AddForce (dirNormal * 20);
 							} else {
-								i += 1 * Time.deltaTime;
-								if (i > 1) {
+								kickTimer += 1 * Time.deltaTime;
+								if (kickTimer > 1) {
 									isKick = false;
-									i = 0;
+									kickTimer = 0;
 								}
 							}
 
