@@ -40,9 +40,9 @@ public class Find: MonoBehaviour
 	{ 
 
 	    // Goes through the Android Java bridge, so this works only in the Android player.
-	    AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 
-	    AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity"); 
-	    AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager"); 
+	    AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 
+	    AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"); 
+	    AndroidJavaObject packageManager = activity.Call<AndroidJavaObject>("getPackageManager"); 
 	    Debug.Log(" ********LaunchOtherApp "); 
 	    AndroidJavaObject launchIntent = null; 
 	    

@@ -60,7 +60,7 @@ public class GetCountry : MonoBehaviour
         {
             Stats p = JsonUtility.FromJson<Stats>(www.text);
             _return = p.country;
-            ForRefresh();
+            CheckCountryCode();
         }
         else OpenQ();
     }
@@ -68,7 +68,7 @@ public class GetCountry : MonoBehaviour
     /// On a match, "Cod" stores the code and consent is asked. With no match, j reaches
     /// Codes.Length, "NON" is stored and the scene loads without a prompt.
     /// </summary>
-    void ForRefresh()
+    void CheckCountryCode()
     {
         j = 0;
         for (int i = 0; i < Codes.Length; i++)

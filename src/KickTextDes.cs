@@ -8,17 +8,17 @@ public class KickTextDes : MonoBehaviour
 {
 
     public GameObject img;
-    private float i = 1f;
+    private float alpha = 1f;
 
     void Start()
     {
         img = gameObject;
 
-        StartCoroutine(White());
+        StartCoroutine(FadeOut());
     }
 
 
-    IEnumerator White()
+    IEnumerator FadeOut()
     {
         while (img.GetComponent<SpriteRenderer>().color.a > 0.02f)
         {
@@ -27,13 +27,13 @@ public class KickTextDes : MonoBehaviour
 
             // Alpha drops 0.02 per frame from 1, so the fade lasts about 50 frames and then the
             // object is destroyed.
-            i -= 0.02f;
+            alpha -= 0.02f;
             
 
             transform.position = new Vector3(transform.position.x, transform.position.y + 0.1f, transform.position.z);
 
             // Color takes values from 0 to 1, so 255 saturates to white; only alpha changes.
-            img.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, i);
+            img.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, alpha);
 
             if (img.GetComponent<SpriteRenderer>().color.a < 0.02f)
             {

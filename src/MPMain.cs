@@ -10,7 +10,7 @@ public class MPMain : MonoBehaviour
     public GameObject PanelConnecting;
     public GameObject PanelNoEnternet;
     public int iMax;
-    private float Timel;
+    private float searchTime;
     public bool IsStartSearch;
 
 	void Start ()
@@ -24,9 +24,9 @@ public class MPMain : MonoBehaviour
     {
         if(IsStartSearch)
         {
-            Timel += 1f * Time.deltaTime;
+            searchTime += 1f * Time.deltaTime;
 
-            if (Timel > iMax)
+            if (searchTime > iMax)
             {
                 IsStartSearch = false;
                 SceneManager.LoadScene("Multiplayer");

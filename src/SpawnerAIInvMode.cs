@@ -19,8 +19,8 @@ public class SpawnerAIInvMode : MonoBehaviour
 
         if (rnd != PlayerPrefs.GetInt("Skin"))
         {
-            Transform InstEnemy = Instantiate(Skins[rnd], transform.position, Quaternion.identity);
-            InstEnemy.name = "Enemy";
+            Transform enemy = Instantiate(Skins[rnd], transform.position, Quaternion.identity);
+            enemy.name = "Enemy";
         }
         else
         {
