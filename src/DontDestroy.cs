@@ -6,7 +6,7 @@ public class DontDestroy : MonoBehaviour {
 	void Start () {
         
         // Each Start spawns a new copy that survives later scene loads.
-        GameObject newObject = Instantiate(Sounds, new Vector3(0, 0, 0), Quaternion.identity);
+        GameObject newObject = Instantiate(Sounds, Vector3.zero, Quaternion.identity);
         DontDestroyOnLoad(newObject);
 
     }
