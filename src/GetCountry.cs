@@ -58,8 +58,8 @@ public class GetCountry : MonoBehaviour
         // An empty response opens the consent panel, so a failed lookup still asks.
         if (www.text.Length > 0)
         {
-            Stats p = JsonUtility.FromJson<Stats>(www.text);
-            _return = p.country;
+            Stats stats = JsonUtility.FromJson<Stats>(www.text);
+            _return = stats.country;
             CheckCountryCode();
         }
         else OpenQ();

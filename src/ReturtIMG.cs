@@ -16,8 +16,8 @@ public class ReturtIMG : MonoBehaviour {
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
 
-            StartCoroutine(GetURL(url2));
-            StartCoroutine(GetURL2(url1));
+            StartCoroutine(GetLink(url2));
+            StartCoroutine(GetImage(url1));
             BTN.SetActive(true);
         }
         else
@@ -36,7 +36,7 @@ public class ReturtIMG : MonoBehaviour {
             Application.OpenURL(uri.AbsoluteUri);
         }
     }
-    private IEnumerator GetURL(string url)
+    private IEnumerator GetLink(string url)
     {
         WWW www = new WWW(url);
 
@@ -46,7 +46,7 @@ public class ReturtIMG : MonoBehaviour {
         Linq = www.text;
 
     }
-    private IEnumerator GetURL2(string url)
+    private IEnumerator GetImage(string url)
     {
         WWW www = new WWW(url);
 

@@ -19,10 +19,10 @@ public class WeaponLVL : MonoBehaviour {
 	void Update () {
         if (isActive)
         {
-            int set = Application.loadedLevelName == "InvMode" ? InvModeUIMenu.SetWeapon : UIPlayMode.SetWeapon;
+            int weapon = Application.loadedLevelName == "InvMode" ? InvModeUIMenu.SetWeapon : UIPlayMode.SetWeapon;
             for (int i = 0; i < Weapons.Length; i++)
             {
-                Weapons[i].SetActive(i == set - 1);
+                Weapons[i].SetActive(i == weapon - 1);
             }
             isActive = false;
         }

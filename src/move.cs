@@ -17,9 +17,9 @@ public class move : MonoBehaviour {
 	void Update () {
         if (PlayerHealth.Health > 0)
         {
-            float s = BoostersLVL.speedActive ? Speed * 2 : Speed;
-            _head.GetComponent<Rigidbody2D>().AddForce(new Vector2(Input.GetAxis("Horizontal") * s, Input.GetAxis("Vertical") * s));
-            _head.GetComponent<Rigidbody2D>().AddForce(new Vector2(CrossPlatformInputManager.GetAxis("Horizontal") * s, CrossPlatformInputManager.GetAxis("Vertical") * s));
+            float push = BoostersLVL.speedActive ? Speed * 2 : Speed;
+            _head.GetComponent<Rigidbody2D>().AddForce(new Vector2(Input.GetAxis("Horizontal") * push, Input.GetAxis("Vertical") * push));
+            _head.GetComponent<Rigidbody2D>().AddForce(new Vector2(CrossPlatformInputManager.GetAxis("Horizontal") * push, CrossPlatformInputManager.GetAxis("Vertical") * push));
         }
 	}
 }
